@@ -29,11 +29,8 @@ public static class Host {
 				break;
 			case "hit":
 				GameObject a = Named(words[1]), b = Named(words[2]);
-				if (a == null || b == null)
-					break;
-				Engine.Send(a, "OnTriggerEnter2D", true, b.collider2D, false, false);
-				Engine.Send(b, "OnTriggerEnter2D", true, a.collider2D, false, false);
-				Engine.Frame();
+				if (a != null && b != null)
+					Engine.Hit(a, b);
 				break;
 			case "send":
 				GameObject receiver = Named(words[1]);

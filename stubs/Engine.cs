@@ -17,6 +17,7 @@ namespace UnityEngine {
 		internal static Vector3 tapPoint;
 		internal static readonly List<KeyCode> keys = new List<KeyCode>();
 		internal static string pendingLevel;
+		static readonly List<GameObject[]> contacts = new List<GameObject[]>();
 		static int frame, order;
 		static bool built;
 		static readonly List<Task> tasks = new List<Task>();
@@ -68,6 +69,12 @@ namespace UnityEngine {
 			Frame();
 		}
 
+		// The physics engine's part: A and B touch in the next frame, after Start and before Update.
+		public static void Hit(GameObject a, GameObject b) {
+			contacts.Add(new[] { a, b });
+			Frame();
+		}
+
 		public static void Run(float seconds) {
 			for (int i = (int)Math.Round(seconds * 60); i > 0; i--)
 				Frame();
@@ -80,6 +87,11 @@ namespace UnityEngine {
 					script.started = true;
 					Call(script, "Start", false, null);
 				}
+			foreach (GameObject[] pair in contacts.ToArray()) {
+				Send(pair[0], "OnTriggerEnter2D", true, pair[1].collider2D, false, false);
+				Send(pair[1], "OnTriggerEnter2D", true, pair[0].collider2D, false, false);
+			}
+			contacts.Clear();
 			foreach (MonoBehaviour script in Scripts())
 				if (script.started && script.enabled && script.gameObject.activeInHierarchy)
 					Call(script, "Update", false, null);
