@@ -329,7 +329,7 @@ public class MainGame : MonoBehaviour {
 	{
 		
 		//update currentscore
-		scoreInGame += 1;
+		scoreInGame += multiplier + 1;
 		
 		//update score-text
 		scoreInGame3DText.text = "Score\n" + scoreInGame;
