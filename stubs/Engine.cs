@@ -121,8 +121,11 @@ namespace UnityEngine {
 				}
 			tapped = false;
 			keys.Clear();
-			if (pendingLevel != null)
+			// The new scene gets its first frame at once, so that it is seen started.
+			if (pendingLevel != null) {
 				Load(pendingLevel);
+				Frame();
+			}
 		}
 
 		static List<MonoBehaviour> Scripts() {
