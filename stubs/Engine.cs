@@ -52,7 +52,6 @@ namespace UnityEngine {
 		// Keeps a GameObject out of the scene as a prefab, registered for Resources.Load under a path.
 		public static GameObject Prefab(GameObject go, string path = null) {
 			scene.Remove(go);
-			go.prefab = true;
 			if (path != null)
 				resources[path] = go;
 			return go;
@@ -177,26 +176,29 @@ namespace UnityEngine {
 				component.destroyed = true;
 				return;
 			}
-			GameObject go = (GameObject)obj;
-			go.destroyed = true;
-			foreach (Component c in go.components)
-				c.destroyed = true;
-			scene.Remove(go);
-			foreach (GameObject child in scene.ToArray())
-				if (child.transform.parent == go.transform)
-					Remove(child);
+			foreach (GameObject go in WithChildren((GameObject)obj)) {
+				go.destroyed = true;
+				foreach (Component c in go.components)
+					c.destroyed = true;
+				scene.Remove(go);
+			}
+		}
+
+		// The object and all the objects below it.
+		static List<GameObject> WithChildren(GameObject go) {
+			List<GameObject> family = new List<GameObject> { go };
+			for (int i = 0; i < family.Count; i++)
+				foreach (GameObject child in scene)
+					if (child.transform.parent == family[i].transform)
+						family.Add(child);
+			return family;
 		}
 
 		// SendMessage and BroadcastMessage: every method of that name on the object's scripts
 		// (and its children's, when broadcast); one that returns IEnumerator runs as a coroutine.
 		public static void Send(GameObject go, string method, bool hasArgument, object argument, bool broadcast, bool logUnreceived) {
 			bool received = false;
-			List<GameObject> targets = new List<GameObject> { go };
-			for (int i = 0; broadcast && i < targets.Count; i++)
-				foreach (GameObject child in scene)
-					if (child.transform.parent == targets[i].transform)
-						targets.Add(child);
-			foreach (GameObject target in targets)
+			foreach (GameObject target in broadcast ? WithChildren(go) : new List<GameObject> { go })
 				foreach (Component c in target.components.ToArray())
 					if (c is MonoBehaviour && Call((MonoBehaviour)c, method, hasArgument, argument))
 						received = true;

@@ -105,7 +105,6 @@ namespace UnityEngine {
 		public int layer;
 		public readonly Transform transform;
 		internal readonly List<Component> components = new List<Component>();
-		internal bool prefab;
 		bool active = true;
 
 		public GameObject(string name) {
