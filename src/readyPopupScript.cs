@@ -33,15 +33,15 @@ public class ReadyPopupScript : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetMouseButtonDown(0)) //first touch
+        if (Input.GetMouseButtonDown(0) && !mainGameScript.gameStarted) //first touch
         {
             StartCoroutine(Touched());
         }
     }
 
     /// <summary>
-    /// Hiding the renderer and collider stops the popup showing again, but Update still restarts
-    /// this coroutine on every later tap.
+    /// Hiding the renderer and collider stops the popup showing again; gameStarted keeps later taps
+    /// from starting this coroutine again.
     /// </summary>
     IEnumerator Touched()
     {

@@ -23,9 +23,8 @@ public class SpannerScript : MonoBehaviour
     void Start()
     {
         firstSpawnAfter = Random.Range(0.5f, 1.5f);
-        // The repeat interval is read once here; the spawnGap values set later in SpawnEnemy do
-        // not change it.
-        InvokeRepeating("SpawnEnemy", firstSpawnAfter, spawnGap);
+        // Each SpawnEnemy schedules the next one after the random spawnGap it sets.
+        Invoke("SpawnEnemy", firstSpawnAfter);
         IncreaseMoveSpeed();
         SpannerChangePositions();
     }
@@ -58,6 +57,7 @@ public class SpannerScript : MonoBehaviour
         // to 3) spawn nothing.
         randomNo = Random.Range(0, 25);
         spawnGap = Random.Range(1.5f, 3f);
+        Invoke("SpawnEnemy", spawnGap);
         if (randomNo >= 23)
         {
             //flying big enemy

@@ -57,6 +57,18 @@ public class GameTests {
 	public void SpawnersSpawnByTheirRollSpeedUpAndDrift() {
 		Round();
 		SpannerScript spanner = Play.Get<SpannerScript>("Spanner1");
+		// Each spawn comes after the random gap that the one before it chose.
+		for (int i = 0; i < 3; i++) {
+			spanner.spawnGap = -1;
+			while (spanner.spawnGap < 0)
+				Engine.Frame();
+			float gap = spanner.spawnGap;
+			spanner.spawnGap = -1;
+			Engine.Run(gap - 0.05f);
+			Assert.Equal(-1, spanner.spawnGap);
+			Engine.Run(0.1f);
+			Assert.InRange(spanner.spawnGap, 1.5f, 3);
+		}
 		System.Collections.Generic.HashSet<string> seen = new System.Collections.Generic.HashSet<string>();
 		for (int i = 0; i < 200; i++) {
 			int before = Engine.Objects.Count;
