@@ -36,8 +36,8 @@ public class HandScript : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0))
 		{
 			
-			Ray Ray = Camera.main.ScreenPointToRay( Input.mousePosition );
-			RaycastHit2D  hit = Physics2D.GetRayIntersection(Ray, Mathf.Infinity);
+			Ray ray = Camera.main.ScreenPointToRay( Input.mousePosition );
+			RaycastHit2D  hit = Physics2D.GetRayIntersection(ray, Mathf.Infinity);
 			
 			//if there is a hit - not NULL
 			if(hit.collider != null)

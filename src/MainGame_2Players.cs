@@ -95,41 +95,41 @@ public class MainGame_2Players : MonoBehaviour {
 			Ray ray1 = camera1.ScreenPointToRay(Input.mousePosition);
 			Ray ray2 = camera2.ScreenPointToRay(Input.mousePosition);
 
-			RaycastHit2D mousePos1 = Physics2D.GetRayIntersection(ray1, Mathf.Infinity);
-			RaycastHit2D mousePos2 = Physics2D.GetRayIntersection(ray2, Mathf.Infinity);
+			RaycastHit2D hit1 = Physics2D.GetRayIntersection(ray1, Mathf.Infinity);
+			RaycastHit2D hit2 = Physics2D.GetRayIntersection(ray2, Mathf.Infinity);
 
-			if(mousePos1.collider != null
-			   && mousePos1.collider.transform.name == "PlayAgainButton"){
+			if(hit1.collider != null
+			   && hit1.collider.transform.name == "PlayAgainButton"){
 				
 				sounds.PlayTouchSound();
 				
 				Application.LoadLevel("acc_mainGame_2Players");
-			}else if(mousePos2.collider != null
-			         && mousePos2.collider.transform.name == "PlayAgainButton"){
+			}else if(hit2.collider != null
+			         && hit2.collider.transform.name == "PlayAgainButton"){
 				
 				sounds.PlayTouchSound();
 				
 				Application.LoadLevel("acc_mainGame_2Players");
-			}else if(mousePos1.collider != null
-			         && mousePos1.collider.transform.name == "MoreGamesButton"){
+			}else if(hit1.collider != null
+			         && hit1.collider.transform.name == "MoreGamesButton"){
 				
 				sounds.PlayTouchSound();
 				
 				OpenMoreGames();
-			}else if(mousePos1.collider != null
-			         && mousePos1.collider.transform.name == "MainMenuButton"){
+			}else if(hit1.collider != null
+			         && hit1.collider.transform.name == "MainMenuButton"){
 				
 				sounds.PlayTouchSound();
 				
 				Application.LoadLevel("acc_mainMenuScene");
-			}else if(mousePos2.collider != null 
-			         && mousePos2.collider.transform.name == "RemoveAdsButton"){
+			}else if(hit2.collider != null 
+			         && hit2.collider.transform.name == "RemoveAdsButton"){
 				
 				sounds.PlayTouchSound();
 				
 				GameObject.Find("IAPPersistentObject").BroadcastMessage("TryToPurchaseProduct", 0);
-			}else if(mousePos2.collider != null 
-			         && mousePos2.collider.transform.name == "RateGameButton"){
+			}else if(hit2.collider != null 
+			         && hit2.collider.transform.name == "RateGameButton"){
 				
 				sounds.PlayTouchSound();
 				

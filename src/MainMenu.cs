@@ -26,37 +26,37 @@ public class MainMenu : MonoBehaviour {
 
 		if(Input.GetMouseButtonDown(0)){
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
-			RaycastHit2D mousePos = Physics2D.GetRayIntersection(ray, Mathf.Infinity);
+			RaycastHit2D hit = Physics2D.GetRayIntersection(ray, Mathf.Infinity);
 			// Only the first collider hit by the ray is checked against the button names.
-			if(mousePos.collider != null){
-				if(mousePos.collider.transform.name == "PlayGameButton"){
+			if(hit.collider != null){
+				if(hit.collider.transform.name == "PlayGameButton"){
 					
 					sounds.PlayTouchSound();
 					
 					Application.LoadLevel("acc_mainGameScene");
-				}else if(mousePos.collider.transform.name == "2PlayGameButton"){
+				}else if(hit.collider.transform.name == "2PlayGameButton"){
 					
 					sounds.PlayTouchSound();
 					
 					Application.LoadLevel("acc_mainGame_2Players");
-				}else if(mousePos.collider.transform.name == "ExitGameButton"){
+				}else if(hit.collider.transform.name == "ExitGameButton"){
 					
 					sounds.PlayTouchSound();
 					
 					DoExitGame();
-				}else if(mousePos.collider.transform.name == "RestorePurchasesButton"){
+				}else if(hit.collider.transform.name == "RestorePurchasesButton"){
 					
 					sounds.PlayTouchSound();
 					
 					GameObject.Find("IAPPersistentObject").BroadcastMessage("TryToRestorePurchases");
-				}else if(mousePos.collider.transform.name == "RemoveAdsButton"){
+				}else if(hit.collider.transform.name == "RemoveAdsButton"){
 					
 					sounds.PlayTouchSound();
 					
 					GameObject.Find("IAPPersistentObject").BroadcastMessage("TryToPurchaseProduct", 0);
 				}//end else-if
 				
-			}//end if(mousePos.collider != null)
+			}//end if(hit.collider != null)
 		}//end if(Input.GetMouseButtonDown(0)){
 
 	}

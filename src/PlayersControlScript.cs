@@ -16,9 +16,9 @@ public class PlayersControlScript : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 		for(int i = 0; i < Input.touchCount; i++){
-			Ray ray6 = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
+			Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
 			// Uses 3D Physics.Raycast, so the tap boxes need 3D colliders, unlike the 2D buttons.
-			if (Physics.Raycast(ray6, out rayCastHit)) {
+			if (Physics.Raycast(ray, out rayCastHit)) {
 				
 				if(rayCastHit.transform.name == "TapDetectionBox1")
 					if(Input.GetTouch(i).phase == TouchPhase.Began)
