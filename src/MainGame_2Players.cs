@@ -127,7 +127,7 @@ public class MainGame_2Players : MonoBehaviour {
 				
 				sounds.PlayTouchSound();
 				
-				GameObject.Find("IAPPersistentObject").BroadcastMessage("TryToPurchaseProduct", 0);
+				GameObject.Find("IAPPersistentObject").BroadcastMessage("TryToPurchaseProduct", NITH_IAP_products.noAds);
 			}else if(hit2.collider != null 
 			         && hit2.collider.transform.name == "RateGameButton"){
 				

@@ -53,7 +53,7 @@ public class MainMenu : MonoBehaviour {
 					
 					sounds.PlayTouchSound();
 					
-					GameObject.Find("IAPPersistentObject").BroadcastMessage("TryToPurchaseProduct", 0);
+					GameObject.Find("IAPPersistentObject").BroadcastMessage("TryToPurchaseProduct", NITH_IAP_products.noAds);
 				}//end else-if
 				
 			}//end if(hit.collider != null)

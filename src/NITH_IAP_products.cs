@@ -1,5 +1,5 @@
 /// <summary>
-/// Products that can be bought; MainMenu sends Remove Ads as 0, so noAds comes first.
+/// Products that can be bought; Remove Ads is noAds.
 /// </summary>
 public enum NITH_IAP_products
 {
