@@ -33,7 +33,7 @@ public class ScoreSceneScript : MonoBehaviour
     void Start()
     {
         yourMultiplier3DText.text = "Your\nScore Multiplier\n" + PlayerPrefs.GetInt("scoreMultiplierGrade");
-        coinsRequiredForNextUpgrade.text = "Next Upgrade For\n" + costToBuyNextMultiplierGrade + " Coins".ToString();
+        coinsRequiredForNextUpgrade.text = "Next Upgrade For\n" + costToBuyNextMultiplierGrade + " Coins";
     }
 
     public void CheckNumberOfCoins()
@@ -107,7 +107,7 @@ public class ScoreSceneScript : MonoBehaviour
                     PlayerPrefs.SetInt("scoreMultiplierGrade", PlayerPrefs.GetInt("scoreMultiplierGrade") + 1);
                     PlayerPrefs.SetInt("goldCoins", PlayerPrefs.GetInt("goldCoins") - costToBuyNextMultiplierGrade);
                     costToBuyNextMultiplierGrade = (PlayerPrefs.GetInt("scoreMultiplierGrade") * 5) + 30;
-                    coinsRequiredForNextUpgrade.text = "Next Upgrade For \n" + costToBuyNextMultiplierGrade + " Coins".ToString();
+                    coinsRequiredForNextUpgrade.text = "Next Upgrade For \n" + costToBuyNextMultiplierGrade + " Coins";
                     yourMultiplier3DText.text = "Your\nScore Multiplier\n" + PlayerPrefs.GetInt("scoreMultiplierGrade");
                 }
                 else
